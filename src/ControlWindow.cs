@@ -105,7 +105,7 @@ namespace Sorting_Visualizer
         }
 
         /// <summary>
-        /// Speed 1 gives 2000 ms, speed 50 gives 1020 ms, speed 100 gives 20 ms.
+        /// Speed 1 gives 2000 ms, speed 50 gives 1020 ms, speed 100 gives 200 ms.
         /// </summary>
         public int getTimerInterval()
         {
