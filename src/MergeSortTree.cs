@@ -105,6 +105,18 @@ namespace Sorting_Visualizer {
         }
 
         /// <summary>
+        /// As ChooseNextBranch, but passes over nodes of fewer than two labels, which need no
+        /// split.
+        /// </summary>
+        public static MergeTreeUtilResult ChooseNextSplit(ref MergeSortTree tree) {
+            MergeTreeUtilResult res;
+            do {
+                res = ChooseNextBranch(ref tree);
+            } while(res == MergeTreeUtilResult.Done && tree.Labels.Count < 2);
+            return res;
+        }
+
+        /// <summary>
         /// Goes down to the leftmost leaf, then returns its parent as the next place to merge.
         /// </summary>
         private static MergeTreeUtilResult ChooseNextMergeSpotImpl(ref MergeSortTree tree) {
