@@ -52,6 +52,7 @@ namespace Sorting_Visualizer.Tests
         [InlineData("InsertionSortWindow", "5109362847")]
         [InlineData("BogosortWindow", "1100000000")]
         [InlineData("MergeSortWindow", "5519362847")]
+        [InlineData("QuicksortWindow", "5519362847")]
         public void TheWindowEndsWithTheRowAscending(string button, string digits)
         {
             using (var control = new ControlWindow())
