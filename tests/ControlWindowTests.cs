@@ -74,7 +74,7 @@ namespace Sorting_Visualizer.Tests
                 {
                     foreach (Form form in Application.OpenForms)
                     {
-                        if (form != control)
+                        if (!(form is ControlWindow) && !(form is SortWindow))
                         {
                             boxShown = true;
                             form.Close();
