@@ -53,6 +53,7 @@ namespace Sorting_Visualizer.Tests
         [InlineData("BogosortWindow", "1100000000")]
         [InlineData("MergeSortWindow", "5519362847")]
         [InlineData("QuicksortWindow", "5519362847")]
+        [InlineData("PanicSortWindow", "9876543210")]
         public void TheWindowEndsWithTheRowAscending(string button, string digits)
         {
             using (var control = new ControlWindow())
@@ -61,6 +62,18 @@ namespace Sorting_Visualizer.Tests
                 var window = open(control, button, digits);
                 runToDone(window);
                 Assert.Equal(string.Concat(digits.OrderBy(d => d)), shown(window));
+            }
+        }
+
+        [Fact]
+        public void PanicSortEndsAfterOnePassOnASortedRow()
+        {
+            using (var control = new ControlWindow())
+            using (control.iterationTimer)
+            {
+                var window = open(control, "PanicSortWindow", "0123456789");
+                Assert.Equal(SortWindow.COUNT - 1, runToDone(window));
+                Assert.Equal("0123456789", shown(window));
             }
         }
     }
