@@ -70,7 +70,7 @@ namespace Sorting_Visualizer
                         nums[newIndex + 1] = shifting;
 
                         // If it's the end, don't make the color graph show the next step.
-                        if(newIndex != 0 && int.Parse(moving.Text) <= int.Parse(nums[newIndex - 1].Text)) {
+                        if(newIndex != 0 && int.Parse(moving.Text) < int.Parse(nums[newIndex - 1].Text)) {
                             recolour();
                         } else {
                             recolour();

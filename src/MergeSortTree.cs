@@ -52,11 +52,12 @@ namespace Sorting_Visualizer {
             int leftBound = Location.X - (Labels.Count * SortWindow.NUM_WIDTH / 2);
             // Drawn straight onto the window, so the rectangle is not kept and disappears on the
             // next repaint.
-            var g = s.CreateGraphics();
-            g.DrawRectangle(Pens.Black, new Rectangle(
-                new Point(leftBound - 5, Location.Y - 3),
-                new Size(Labels.Count * SortWindow.NUM_WIDTH + 3, 16)
-            ));
+            using (var g = s.CreateGraphics()) {
+                g.DrawRectangle(Pens.Black, new Rectangle(
+                    new Point(leftBound - 5, Location.Y - 3),
+                    new Size(Labels.Count * SortWindow.NUM_WIDTH + 3, 16)
+                ));
+            }
         }
 
         public void Update(SortWindow s) {

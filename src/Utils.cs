@@ -45,7 +45,9 @@ namespace Sorting_Visualizer
         /// </summary>
         public static void CopyTo<T>(this T s, T t)
         {
-            foreach (PropertyInfo pS in s.GetType().GetProperties())
+            // Indexers are passed over: they have no single value to copy.
+            foreach (PropertyInfo pS in s.GetType().GetProperties()
+                                     .Where(pS => pS.GetIndexParameters().Length == 0))
             {
                 foreach (PropertyInfo pT in t.GetType().GetProperties()
                                          .Where(pT => pT.Name == pS.Name))
