@@ -20,7 +20,7 @@ namespace Sorting_Visualizer
         public InsertionSortWindow(ControlWindow c) : base(c, "Insertion Sort Window") {
             // Height grows to 50 and every label moves down one row to leave room for the raised
             // label.
-            ClientSize = new Size(ClientSize.Width, HEDGE * 5);
+            ClientSize = new Size(ClientSize.Width, VEDGE * 5);
             nums = getNums();
             foreach(Label label in nums) {
                 label.Top += NUM_HEIGHT;

@@ -56,19 +56,19 @@ namespace Sorting_Visualizer
             // Add the label controls
             // -----------------------
             int x = HEDGE;
-            IEnumerable<TextBox> TextBoxes = control.getNums();
+            IEnumerable<TextBox> textBoxes = control.getNums();
             // Each label copies the text and name ("num0" to "num9") of a control window text box,
             // so getNums can find them by the same names.
-            foreach (var tb in TextBoxes.Select(tb => new Label
+            foreach (var label in textBoxes.Select(tb => new Label
             {
                 Text = tb.Text,
-                Location = new Point(x, HEDGE),
+                Location = new Point(x, VEDGE),
                 AutoSize = true,
                 Name = tb.Name,  // These are the names that will be searchable.
                 Font = new Font(this.Font, FontStyle.Bold),
             })) {
                 x += NUM_WIDTH;
-                Controls.Add(tb);
+                Controls.Add(label);
             }
 
             // Show the window
