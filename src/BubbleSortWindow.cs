@@ -20,11 +20,9 @@ namespace Sorting_Visualizer {
                     nextAction = BubbleSortAction.Swap;
                     break;
                 case BubbleSortAction.Swap:
-                    var le = nums[positionInArray];
-                    var ri = nums[positionInArray + 1];
-                    var lv = int.Parse(le.Text);
-                    var rv = int.Parse(ri.Text);
-                    if(rv < lv) {
+                    var leftValue = int.Parse(nums[positionInArray].Text);
+                    var rightValue = int.Parse(nums[positionInArray + 1].Text);
+                    if(rightValue < leftValue) {
                         Utils.SwapText(nums[positionInArray], nums[positionInArray + 1]);
                         anythingSwapped = true;
                     }
@@ -43,7 +41,7 @@ namespace Sorting_Visualizer {
                     nextAction = BubbleSortAction.Colour;
                     // When no swap happened, the next pair is highlighted in the same tick so
                     // unchanged pairs do not cost an extra tick.
-                    if(rv >= lv) {
+                    if(rightValue >= leftValue) {
                         goto case BubbleSortAction.Colour;
                     }
                     break;
