@@ -12,7 +12,6 @@ namespace Sorting_Visualizer
     /// </summary>
     class BogosortWindow : SortWindow
     {
-        private readonly ControlWindow controlWindow;
         private int checkIndex = 0;
         private readonly List<Label> nums;
         private Label swap1 = new Label();
@@ -22,7 +21,6 @@ namespace Sorting_Visualizer
         private BogosortAction actionAfterTimerChange;
         public BogosortWindow(ControlWindow c) : base(c, "Bogosort Window")
         {
-            this.controlWindow = c;
             nums = getNums();
         }
 
@@ -34,9 +32,7 @@ namespace Sorting_Visualizer
                     resetLabelColours();
                     // checkIndex is always one less than nums.Count here, so checkIndex + 1 stays
                     // in range.
-                    var label = nums[checkIndex];
-                    nums[checkIndex + 1].BackColor = Color.Lime;
-                    label.BackColor = Color.Lime;
+                    nums[checkIndex].BackColor = nums[checkIndex + 1].BackColor = Color.Lime;
                     checkIndex++;
                     // Compares the digit strings as text; for single digits this gives the same
                     // order as the numbers.
@@ -51,9 +47,7 @@ namespace Sorting_Visualizer
                     }
                     break;
                 case BogosortAction.NotSorted:
-                    var other = nums[checkIndex];
-                    nums[checkIndex - 1].BackColor = Color.OrangeRed;
-                    other.BackColor = Color.OrangeRed;
+                    nums[checkIndex - 1].BackColor = nums[checkIndex].BackColor = Color.OrangeRed;
                     checkIndex = 0;
                     // While shuffling the timer runs at 50 ms; the ChangeTimer step switches it
                     // and then falls straight into the chosen step in the same tick.
@@ -63,15 +57,15 @@ namespace Sorting_Visualizer
                 case BogosortAction.ChangeTimer:
                     if (actionAfterTimerChange == BogosortAction.ChooseTwo)
                     {
-                        controlWindow.iterationTimer.Interval = 50;
+                        control.iterationTimer.Interval = 50;
                         goto case BogosortAction.ChooseTwo;
                     }
                     // Back to checking: restore the user's chosen speed.
-                    controlWindow.iterationTimer.Interval = controlWindow.getTimerInterval();
+                    control.iterationTimer.Interval = control.getTimerInterval();
                     goto case BogosortAction.Compare;
                 case BogosortAction.ChooseTwo:
                     resetLabelColours();
-                    var r = new System.Random();
+                    var r = new Random();
                     // Both picks may land on the same label, in which case the swap changes
                     // nothing but still counts toward the 30.
                     swap1 = nums[r.Next(0, nums.Count)];
