@@ -32,7 +32,6 @@ namespace Sorting_Visualizer
             // ---------------------------------------------
             foreach (var tb in getNums())
             {
-                int _;
                 // Each box holds at most one character, so any value passing here is a single
                 // digit.
                 if (!int.TryParse(tb.Text, out _))
@@ -110,8 +109,8 @@ namespace Sorting_Visualizer
         public int getTimerInterval()
         {
             // The minimum is 200 milliseconds.
-            var timerSecs = Math.Max((101 - speed.Value) / 100.0, 0.1);
-            return (int)(2000 * timerSecs);
+            var intervalFraction = Math.Max((101 - speed.Value) / 100.0, 0.1);
+            return (int)(2000 * intervalFraction);
         }
 
         private void pauseResume_Click(object sender, EventArgs e)
