@@ -54,7 +54,8 @@ namespace Sorting_Visualizer
                     recolour();
                     break;
                 case InsertionSortAction.Shift:
-                    // Select the part of the shifting process (odd images are shifting, independent of showing).
+                    // Shifting takes two ticks per label: one colours the next label to the left,
+                    // the next moves it right.
                     if(colouring) {
                         newIndex--;
                     }
@@ -69,7 +70,8 @@ namespace Sorting_Visualizer
                         // its right; the old slot is filled in Place.
                         nums[newIndex + 1] = shifting;
 
-                        // If it's the end, don't make the color graph show the next step.
+                        // At the front of the row, or at a label no larger than the raised one,
+                        // the gap is found.
                         if(newIndex != 0 && int.Parse(moving.Text) < int.Parse(nums[newIndex - 1].Text)) {
                             recolour();
                         } else {
